@@ -11,6 +11,16 @@ namespace ASP {
 
     public partial class Visual_aspx : ASPNET.StarterKit.Reports.Visual {
 
+        private global::System.Web.UI.WebControls.ListItem @__control3;
+
+        private global::System.Web.UI.WebControls.ListItem @__control4;
+
+        private global::System.Web.UI.WebControls.ListItem @__control5;
+
+        private global::System.Web.UI.WebControls.BoundColumn @__control7;
+
+        private global::System.Web.UI.WebControls.BoundColumn @__control11;
+
         /// <summary>
         /// Shared by all instances and set once per application domain. There is no lock, so two
         /// first requests may each build the list, and each assigns a complete one.
@@ -54,6 +64,33 @@ namespace ASP {
             get {
                 return "/Reports";
             }
+        }
+
+        private void __BuildControl__control3() {
+            Visual_aspx @__parser = this;
+            global::System.Web.UI.WebControls.ListItem @__ctrl;
+            @__ctrl = new global::System.Web.UI.WebControls.ListItem();
+            @__parser.__control3 = @__ctrl;
+            @__ctrl.Value = "Bar";
+            @__ctrl.Text = "Bar Graph";
+        }
+
+        private void __BuildControl__control4() {
+            Visual_aspx @__parser = this;
+            global::System.Web.UI.WebControls.ListItem @__ctrl;
+            @__ctrl = new global::System.Web.UI.WebControls.ListItem();
+            @__parser.__control4 = @__ctrl;
+            @__ctrl.Value = "Pie";
+            @__ctrl.Text = "Pie Chart";
+        }
+
+        private void __BuildControl__control5() {
+            Visual_aspx @__parser = this;
+            global::System.Web.UI.WebControls.ListItem @__ctrl;
+            @__ctrl = new global::System.Web.UI.WebControls.ListItem();
+            @__parser.__control5 = @__ctrl;
+            @__ctrl.Value = "Table";
+            @__ctrl.Text = "Table";
         }
 
         /// <summary>
@@ -202,6 +239,22 @@ namespace ASP {
             return @__ctrl;
         }
 
+        private System.Web.UI.Control __BuildControlForm1() {
+            global::System.Web.UI.HtmlControls.HtmlForm @__ctrl;
+            @__ctrl = new global::System.Web.UI.HtmlControls.HtmlForm();
+            @__ctrl.ID = "Form1";
+            @__ctrl.Method = "post";
+            System.Web.UI.IParserAccessor @__parser = ((System.Web.UI.IParserAccessor)(@__ctrl));
+            @__parser.AddParsedSubObject(new System.Web.UI.LiteralControl("\r\n\t\t\t<h3>Sales by Category</h3>\r\n\t\t\t<p>View: "));
+            @__parser.AddParsedSubObject(this.__BuildControldrpChartType());
+            @__parser.AddParsedSubObject(new System.Web.UI.LiteralControl("</p>\r\n\t\t\t"));
+            @__parser.AddParsedSubObject(this.__BuildControlSalesByCategoryGrid());
+            @__parser.AddParsedSubObject(new System.Web.UI.LiteralControl("\r\n\t\t\t<br>\r\n\t\t\t"));
+            @__parser.AddParsedSubObject(this.__BuildControlChartImage());
+            @__parser.AddParsedSubObject(new System.Web.UI.LiteralControl("\r\n\t\t"));
+            return @__ctrl;
+        }
+
         private void __Render__control1(System.Web.UI.HtmlTextWriter __output, System.Web.UI.Control parameterContainer) {
 
             __output.Write("\r\n<!doctype HTML PUBLIC \"-//W3C//DTD HTML 4.0 Transitional//EN\" >\r\n<html>\r" +
@@ -220,6 +273,12 @@ namespace ASP {
             parameterContainer.Controls[0].RenderControl(__output);
 
             __output.Write("\r\n\t</body>\r\n</html>\r\n");
+        }
+
+        private void __BuildControlTree(Visual_aspx @__ctrl) {
+            System.Web.UI.IParserAccessor @__parser = ((System.Web.UI.IParserAccessor)(@__ctrl));
+            @__parser.AddParsedSubObject(this.__BuildControlForm1());
+            @__ctrl.SetRenderMethodDelegate(new System.Web.UI.RenderMethod(this.__Render__control1));
         }
 
         protected override void FrameworkInitialize() {

@@ -1,0 +1,1 @@
+// Scripts linked by the report pages; Visual.aspx calls none of its own.
