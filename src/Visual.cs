@@ -8,7 +8,8 @@ namespace ASPNET.StarterKit.Reports {
     using System.Web.UI.WebControls;
 
     /// <summary>
-    /// Code-behind of Visual.aspx: sales by category as a grid.
+    /// Code-behind of Visual.aspx: sales by category as a grid and, chosen in drpChartType,
+    /// as a chart.
     /// </summary>
     public class Visual : Page {
         protected DropDownList drpChartType;
@@ -21,6 +22,7 @@ namespace ASPNET.StarterKit.Reports {
         /// </summary>
         protected override void OnInit(EventArgs e) {
             this.Load += new EventHandler(this.Page_Load);
+            this.drpChartType.SelectedIndexChanged += new EventHandler(this.drpChartType_SelectedIndexChanged);
             base.OnInit(e);
         }
 
@@ -29,7 +31,16 @@ namespace ASPNET.StarterKit.Reports {
             if (!IsPostBack) {
                 SalesByCategoryGrid.DataSource = GetSalesByCategory(Context);
                 SalesByCategoryGrid.DataBind();
+                drpChartType_SelectedIndexChanged(drpChartType, EventArgs.Empty);
             }
+        }
+
+        /// <summary>
+        /// The table shows the grid alone; the bar graph and the pie chart show that chart too.
+        /// </summary>
+        private void drpChartType_SelectedIndexChanged(object sender, EventArgs e) {
+            ChartImage.Visible = drpChartType.SelectedValue != "Table";
+            ChartImage.ImageUrl = "Chart.axd?type=" + drpChartType.SelectedValue;
         }
 
         /// <summary>
