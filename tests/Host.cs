@@ -8,16 +8,16 @@ using Xunit;
 namespace Reports.Tests {
 
     /// <summary>
-    /// Starts the real host (serve.sh: nginx in front of mono-fastcgi-server4) on a loopback
-    /// port for the tests, and stops it after them.
+    /// Starts the real host (serve.sh) on a loopback port for the tests, and stops it after them.
     /// </summary>
     public class Host : IDisposable {
-        public const int Port = 18080;
-        public static readonly string Root = FindRoot();
+        const int Port = 18080;
         readonly Process server;
 
         public Host() {
-            server = Process.Start(new ProcessStartInfo("bash", "serve.sh " + Port) { WorkingDirectory = Root, UseShellExecute = false });
+            string root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(root, "serve.sh"))) root = Path.GetDirectoryName(root.TrimEnd('/'));
+            server = Process.Start(new ProcessStartInfo("bash", "serve.sh " + Port) { WorkingDirectory = root, UseShellExecute = false });
             for (int i = 0; i < 120; i++) {
                 try { Get("Visual.aspx"); return; } catch (WebException) { Thread.Sleep(500); }
             }
@@ -35,12 +35,6 @@ namespace Reports.Tests {
         public void Dispose() {
             Process.Start("kill", "-TERM " + server.Id).WaitForExit();
             server.WaitForExit(10000);
-        }
-
-        static string FindRoot() {
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(dir, "serve.sh"))) dir = Path.GetDirectoryName(dir.TrimEnd('/'));
-            return dir;
         }
     }
 

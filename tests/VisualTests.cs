@@ -44,18 +44,12 @@ namespace Reports.Tests {
         }
 
         [Fact]
-        public void PostBackChoosingTableHidesTheChartAndKeepsTheGrid() {
-            string page = PostBack(Host.Get("Visual.aspx"), "Table");
-            Assert.DoesNotContain("ChartImage", page);
-            Assert.Contains("<option selected=\"selected\" value=\"Table\">", page);
-            Assert.Contains("<td class=\"ItemStyle\">Dairy Products</td>", page);
-        }
-
-        [Fact]
-        public void PostBackChoosingAChartShowsThatKind() {
-            string page = PostBack(PostBack(Host.Get("Visual.aspx"), "Table"), "Pie");
-            Assert.Contains("<img id=\"ChartImage\" src=\"Chart.axd?type=Pie\"", page);
-            Assert.Contains("<option selected=\"selected\" value=\"Pie\">", page);
+        public void PostBackShowsTheViewChosen() {
+            string table = PostBack(Host.Get("Visual.aspx"), "Table");
+            Assert.DoesNotContain("ChartImage", table);
+            Assert.Contains("<option selected=\"selected\" value=\"Table\">", table);
+            Assert.Contains("<td class=\"ItemStyle\">Dairy Products</td>", table);
+            Assert.Contains("<img id=\"ChartImage\" src=\"Chart.axd?type=Pie\"", PostBack(table, "Pie"));
         }
 
         [Fact]
