@@ -148,18 +148,17 @@ namespace ASP {
             @__ctrl = new System.Web.UI.WebControls.BoundColumn();
             @__parser.__control7 = @__ctrl;
             @__ctrl.DataField = "CategoryName";
-            ((System.Web.UI.WebControls.DataGridColumn)(@__ctrl)).HeaderText = "Category";
+            @__ctrl.HeaderText = "Category";
 
-            __BuildControl__control8(((System.Web.UI.WebControls.DataGridColumn)(@__ctrl)).HeaderStyle);
-            __BuildControl__control9(((System.Web.UI.WebControls.DataGridColumn)(@__ctrl)).ItemStyle);
-            __BuildControl__control10(((System.Web.UI.WebControls.DataGridColumn)(@__ctrl)).FooterStyle
-                        );
+            __BuildControl__control8(@__ctrl.HeaderStyle);
+            __BuildControl__control9(@__ctrl.ItemStyle);
+            __BuildControl__control10(@__ctrl.FooterStyle);
         }
 
         private void __BuildControl__control12(global::System.Web.UI.WebControls.TableItemStyle
                     @__ctrl) {
 
-            ((System.Web.UI.WebControls.TableItemStyle)(@__ctrl)).HorizontalAlign = global::System.Web.UI.WebControls.HorizontalAlign.Right;
+            @__ctrl.HorizontalAlign = global::System.Web.UI.WebControls.HorizontalAlign.Right;
             @__ctrl.CssClass = "HeaderStyleRight";
         }
 
@@ -181,15 +180,14 @@ namespace ASP {
             @__ctrl = new System.Web.UI.WebControls.BoundColumn();
             @__parser.__control11 = @__ctrl;
             @__ctrl.DataField = "Sales";
-            ((System.Web.UI.WebControls.DataGridColumn)(@__ctrl)).HeaderText = "Sales";
+            @__ctrl.HeaderText = "Sales";
             // Formats Sales as currency in the current culture, e.g. 1234.5 shows as $1,234.50
             // under en-US.
             @__ctrl.DataFormatString = "{0:c}";
 
-            __BuildControl__control12(((System.Web.UI.WebControls.DataGridColumn)(@__ctrl)).HeaderStyle);
-            __BuildControl__control13(((System.Web.UI.WebControls.DataGridColumn)(@__ctrl)).ItemStyle);
-            __BuildControl__control14(((System.Web.UI.WebControls.DataGridColumn)(@__ctrl)).FooterStyle
-                        );
+            __BuildControl__control12(@__ctrl.HeaderStyle);
+            __BuildControl__control13(@__ctrl.ItemStyle);
+            __BuildControl__control14(@__ctrl.FooterStyle);
         }
 
         private void __BuildControl__control6(global::System.Web.UI.WebControls.DataGridColumnCollection
@@ -199,10 +197,10 @@ namespace ASP {
             this.__BuildControl__control7();
             // Category is added before Sales, and the header, item and footer cells follow that
             // order.
-            @__ctrl.Add(((System.Web.UI.WebControls.DataGridColumn)(@__control7)));
+            @__ctrl.Add(@__control7);
 
             this.__BuildControl__control11();
-            @__ctrl.Add(((System.Web.UI.WebControls.DataGridColumn)(@__control11)));
+            @__ctrl.Add(@__control11);
         }
 
         private System.Web.UI.Control __BuildControlSalesByCategoryGrid() {
