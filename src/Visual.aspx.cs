@@ -27,9 +27,6 @@ namespace ASP {
         /// </summary>
         private static bool __initialized = false;
         private static ArrayList __fileDependencies;
-        static Visual_aspx() {
-            __initialized = false;
-        }
 
 
         public Visual_aspx() {
@@ -99,7 +96,6 @@ namespace ASP {
         private void __BuildControl__control2(global::System.Web.UI.WebControls.ListItemCollection
                     @__ctrl) {
 
-            Visual_aspx @__parser = this;
             this.__BuildControl__control3();
             @__ctrl.Add(@__control3);
 
@@ -193,7 +189,6 @@ namespace ASP {
         private void __BuildControl__control6(global::System.Web.UI.WebControls.DataGridColumnCollection
                     @__ctrl) {
 
-            Visual_aspx @__parser = this;
             this.__BuildControl__control7();
             // Category is added before Sales, and the header, item and footer cells follow that
             // order.
@@ -280,7 +275,6 @@ namespace ASP {
         }
 
         protected override void FrameworkInitialize() {
-            Visual_aspx @__parser = this;
             // The control tree is built first, so the properties set below apply to a complete
             // page.
             __BuildControlTree(this);
